@@ -12,9 +12,9 @@ using Xunit;
 
 /// <summary>
 /// Each test starts the game as a new process would, in the scene it names, with the player's
-/// scenes, and plays it with the player's commands.
+/// scenes, and plays it with the player's commands. No script may throw on the way.
 /// </summary>
-public abstract class GameTest {
+public abstract class GameTest : IDisposable {
 	readonly StringWriter output = new StringWriter();
 
 	protected void Start(string scene) {
@@ -24,6 +24,10 @@ public abstract class GameTest {
 		Scenes.Register();
 		Host.Load(scene);
 		Play("wait 0.02");
+	}
+
+	public void Dispose() {
+		Assert.Equal(0, Count("Exception: "));
 	}
 
 	protected static void Play(params string[] lines) {

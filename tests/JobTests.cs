@@ -352,7 +352,6 @@ public class JobTests : GameTest {
 		Assert.True(old == null);
 		Assert.Equal(1.5, old.transform.position.x, 2);
 		Assert.Equal(1.5, Position("Hobo").x, 2);
-		Assert.Equal(0, Count("Exception"));
 	}
 
 	[Fact]
