@@ -39,11 +39,15 @@ namespace UnityEngine {
 		/// Destroys every object of the current scene and builds the one registered under name.
 		/// </summary>
 		public static void Load(string name) {
+			Unload();
+			Application.loadedLevelName = name;
+			levels[name]();
+		}
+
+		static void Unload() {
 			Objects.ToList().ForEach(o => o.DestroyNow());
 			destroyQueue.Clear();
 			Physics2D.touching.Clear();
-			Application.loadedLevelName = name;
-			levels[name]();
 		}
 
 		public static void Press(KeyCode key) {
@@ -133,10 +137,8 @@ namespace UnityEngine {
 		/// A fresh start of the application, as a new process would have it.
 		/// </summary>
 		public static void Reset() {
-			Objects.ToList().ForEach(o => o.DestroyNow());
-			destroyQueue.Clear();
+			Unload();
 			routines.Clear();
-			Physics2D.touching.Clear();
 			Input.held.Clear();
 			Input.down.Clear();
 			Input.up.Clear();
