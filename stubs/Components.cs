@@ -38,11 +38,11 @@ namespace UnityEngine {
 		/// </summary>
 		public static RaycastHit2D Raycast(Vector2 origin, Vector2 direction, float distance, int layerMask) {
 			float length = Vector2.Distance(direction, Vector2.zero);
-			Vector3 cast = length == 0 ? Vector3.zero : (Vector3)direction * (distance / length);
+			Vector3 start = origin, cast = length == 0 ? Vector3.zero : (Vector3)direction * (distance / length);
 			return new RaycastHit2D { collider = Colliders(layerMask).FirstOrDefault(c => {
-				Vector3 toCentre = (Vector3)c.transform.position - origin;
+				Vector3 toCentre = c.transform.position - start;
 				float along = distance == 0 ? 0 : Mathf.Clamp((toCentre.x * cast.x + toCentre.y * cast.y) / (distance * distance), 0, 1);
-				return c.Touches((Vector3)origin + cast * along, 0);
+				return c.Touches(start + cast * along, 0);
 			}) };
 		}
 
