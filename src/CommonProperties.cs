@@ -44,9 +44,9 @@ public class CommonProperties : MonoBehaviour {
 		set{ _tran = value;}
 	}
 	/// <summary>
-	/// alive reads and writes _dead. When it is true, movement and damage are skipped.
+	/// When dead is true, movement and damage are skipped.
 	/// </summary>
-	public bool alive{
+	public bool dead{
 		get{ return _dead; }
 		set{ _dead = value;}
 	}

@@ -3,14 +3,13 @@ using UnityEngine;
 
 /// <summary>
 /// Player character. Input arrives as observer events posted by the on-screen buttons, plus
-/// keyboard keys in Update. A true value of alive marks the character as dead, and it then ignores
-/// all input.
+/// keyboard keys in Update. Once dead, the character ignores all input.
 /// </summary>
 public class HoboController : MonoBehaviour {
 
 	Animator myAnim;
 	Transform myTranform;
-	bool alive;
+	bool dead;
 	float timePoint;
 	bool hit;
 	int oldAction;
@@ -75,7 +74,7 @@ public class HoboController : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		// Once the character has died, keyboard input stops as well.
-		if (alive) {
+		if (dead) {
 			return;
 		}
 		// With a 180° Y rotation, local right points to world left, so the same Translate walks in
@@ -131,7 +130,7 @@ public class HoboController : MonoBehaviour {
 
 	void OnMoveUp(){
 		
-		if (hit || alive) {
+		if (hit || dead) {
 			return;
 		}
 		myAnim.SetInteger ("action", 1);
@@ -145,7 +144,7 @@ public class HoboController : MonoBehaviour {
 	}
 	void OnMoveDown(){
 		
-		if (hit || alive) {
+		if (hit || dead) {
 			return;
 		}
 		myAnim.SetInteger ("action", 1);
@@ -156,7 +155,7 @@ public class HoboController : MonoBehaviour {
 	}
 	void OnMoveLeft(){
 
-		if (hit || alive) {
+		if (hit || dead) {
 			return;
 		}
 		// The on-screen buttons flip the sprite with localScale, while the keyboard path uses
@@ -167,7 +166,7 @@ public class HoboController : MonoBehaviour {
 	}
 	void OnMoveRight(){
 		
-		if (hit || alive) {
+		if (hit || dead) {
 			return;
 		}
 		myTranform.localScale = Vector3.one;
@@ -180,7 +179,7 @@ public class HoboController : MonoBehaviour {
 	}
 	void Boxing(){
 
-		if (alive) {
+		if (dead) {
 			return;
 		}
 		hit = true;
@@ -210,7 +209,7 @@ public class HoboController : MonoBehaviour {
 	}
 	void Kicking(){
 		
-		if (alive) {
+		if (dead) {
 			return;
 		}
 
@@ -258,14 +257,14 @@ public class HoboController : MonoBehaviour {
 		}
 	}
 	public void recevedDame(){
-		if (alive) {
+		if (dead) {
 			return;
 		}
 		CacuDame (10);
 		myAnim.SetInteger ("action", 7);
 	}
 	public void BiHuc(float dis){
-		if (alive) {
+		if (dead) {
 			return;
 		}
 		CacuDame (15);
@@ -278,9 +277,9 @@ public class HoboController : MonoBehaviour {
 		myHP -= dame;
 		// Health bar fraction example: one recevedDame leaves 140/150 ≈ 0.93.
 		DetailHuman.Instance.PostHPHobo (myHP / 150);
-		// The alive flag makes later calls return early, so OnGameOver is posted only once.
+		// The dead flag makes later calls return early, so OnGameOver is posted only once.
 		if (myHP <= 0) {
-			alive = true;
+			dead = true;
 			this.PostEvent (EventID.OnGameOver);
 			myAnim.Play ("Dead");
 		}

@@ -3,7 +3,7 @@ using System;
 using Observer;
 
 /// <summary>
-/// Chasing enemy. It stays inactive (alive = true) until it first becomes visible to a camera.
+/// Chasing enemy. It stays inactive (dead = true) until it first becomes visible to a camera.
 /// </summary>
 public class Human1 : CommonProperties ,CommonAction{
 	float timeCount;
@@ -12,7 +12,7 @@ public class Human1 : CommonProperties ,CommonAction{
 	void Start(){
 		// The first attack delay is 1–2 s. Delays after that are 0.5–2 s.
 		timeAttack = UnityEngine.Random.Range (1f, 2f);
-		alive = true;
+		dead = true;
 		this.RegisterListener(EventID.OnGameOver, (sender, param) =>
 		{
 			OnHoboDie();
@@ -20,7 +20,7 @@ public class Human1 : CommonProperties ,CommonAction{
 	}
 	
 	void Update () {
-		if (alive || hit) {
+		if (dead || hit) {
 			return;
 		}
 			MoveToHobo ();
@@ -45,7 +45,7 @@ public class Human1 : CommonProperties ,CommonAction{
 		}
 	}
 	void OnBecameVisible(){
-		alive = false;
+		dead = false;
 	}
 	public void Attack(){
 		if (timeCount > timeAttack) {
@@ -77,7 +77,7 @@ public class Human1 : CommonProperties ,CommonAction{
 		CaculatorDame (15,"ShitFace");
 	}
 	public void Dead(){
-		alive = true;
+		dead = true;
 		myAnim.Play ("Dead");
 	}
 	public void OneHit(){
@@ -93,7 +93,7 @@ public class Human1 : CommonProperties ,CommonAction{
 		hit = false;
 	}
 	void CaculatorDame(float dame, string anim){
-		if (alive) {
+		if (dead) {
 			return;
 		}
 		hit = true;
@@ -113,6 +113,6 @@ public class Human1 : CommonProperties ,CommonAction{
 		Destroy (gameObject);
 	}
 	void OnHoboDie(){
-		alive = true;
+		dead = true;
 	}
 }

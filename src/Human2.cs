@@ -15,7 +15,7 @@ public class Human2 : CommonProperties, CommonAction {
 	}
 
 	void Update () {
-		if (alive || !war) {
+		if (dead || !war) {
 			return;
 		}
 			MovePingPong ();
@@ -67,7 +67,7 @@ public class Human2 : CommonProperties, CommonAction {
 		TinhDame(15,"ShitFace");
 	}
 	public void Dead(){
-		alive = true;
+		dead = true;
 		myAnim.Play ("Dead");
 	}
 	public void OneHit(){
@@ -86,7 +86,7 @@ public class Human2 : CommonProperties, CommonAction {
 		hit = false;
 	}
 	void TinhDame(float dame, string anim){
-		if (alive) {
+		if (dead) {
 			return;
 		}
 		hit = true;

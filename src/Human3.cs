@@ -13,7 +13,7 @@ public class Human3 : Human2 {
 	}
 
 	void Update () {
-		if (alive || hit) {
+		if (dead || hit) {
 			return;
 		}
 

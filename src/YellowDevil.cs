@@ -21,7 +21,7 @@ public class YellowDevil : CommonProperties,CommonAction {
 	}
 
 	void Update () {
-		if (alive || hit || !begin) {
+		if (dead || hit || !begin) {
 			return;
 		}
 			Move ();
@@ -36,7 +36,7 @@ public class YellowDevil : CommonProperties,CommonAction {
 		TinhDame (15,"ShitFace");
 	}
 	public void Dead(){
-		alive = true;
+		dead = true;
 		myAnim.Play ("Dead");
 	}
 	public void OneHit(){
@@ -114,7 +114,7 @@ public class YellowDevil : CommonProperties,CommonAction {
 	}
 	void TinhDame(float dame, string anim){
 		// Hits that land before the boss appears are ignored.
-		if (alive || !begin) {
+		if (dead || !begin) {
 			return;
 		}
 		hit = true;
@@ -130,6 +130,6 @@ public class YellowDevil : CommonProperties,CommonAction {
 		Destroy (gameObject);
 	}
 	void HoboDie(){
-		alive = true;
+		dead = true;
 	}
 }
