@@ -67,7 +67,7 @@ public class HoboController : MonoBehaviour {
 	void init(){
 		myAnim = GetComponent<Animator> ();
 		myTranform = transform;
-		// Starting HP is 150, which is also the divisor CacuDame uses for the health bar.
+		// Starting HP is 150, which is also the divisor TakeDamage uses for the health bar.
 		myHP = 150;
 	}
 
@@ -256,26 +256,26 @@ public class HoboController : MonoBehaviour {
 			}
 		}
 	}
-	public void recevedDame(){
+	public void ReceiveDamage(){
 		if (dead) {
 			return;
 		}
-		CacuDame (10);
+		TakeDamage (10);
 		myAnim.SetInteger ("action", 7);
 	}
 	public void BiHuc(float dis){
 		if (dead) {
 			return;
 		}
-		CacuDame (15);
+		TakeDamage (15);
 		myAnim.SetInteger ("action", 7);
 		// Knockback slides the character by dis along x over 0.25 s.
 		iTween.MoveTo(gameObject, iTween.Hash("x", myTranform.position.x + dis, "time", 0.25f, "easetype", iTween.EaseType.linear));
 	}
-	void CacuDame(float dame){
+	void TakeDamage(float dame){
 		hit = true;
 		myHP -= dame;
-		// Health bar fraction example: one recevedDame leaves 140/150 ≈ 0.93.
+		// Health bar fraction example: one ReceiveDamage leaves 140/150 ≈ 0.93.
 		DetailHuman.Instance.PostHPHobo (myHP / 150);
 		// The dead flag makes later calls return early, so OnGameOver is posted only once.
 		if (myHP <= 0) {

@@ -64,24 +64,24 @@ public class Human1 : CommonProperties ,CommonAction{
 	void SendDame(){
 		Collider2D j = Physics2D.OverlapCircle(checkHobo.position,0.5f,hoboLayer);
 		if (j != null) {
-			j.gameObject.GetComponent<HoboController>().recevedDame();
+			j.gameObject.GetComponent<HoboController>().ReceiveDamage();
 		}
 	}
 	public void Afraid(){
 	}
 	public void HitGagging(){
 
-		CaculatorDame (15,"blueface");
+		TakeDamage (15,"blueface");
 	}
 	public void HitFart(){
-		CaculatorDame (15,"ShitFace");
+		TakeDamage (15,"ShitFace");
 	}
 	public void Dead(){
 		dead = true;
 		myAnim.Play ("Dead");
 	}
 	public void OneHit(){
-		CaculatorDame (10,"Hit");
+		TakeDamage (10,"Hit");
 	}
 	public void DeleteObj(){
 		// Removing this enemy shows the combo panel and resets the camera limits to 5 and 26.
@@ -92,7 +92,7 @@ public class Human1 : CommonProperties ,CommonAction{
 	void EndHit(){
 		hit = false;
 	}
-	void CaculatorDame(float dame, string anim){
+	void TakeDamage(float dame, string anim){
 		if (dead) {
 			return;
 		}

@@ -61,17 +61,17 @@ public class Human2 : CommonProperties, CommonAction {
 		}
 	}
 	public void HitGagging(){
-		TinhDame(15,"blueface");
+		TakeDamage(15,"blueface");
 	}
 	public void HitFart(){
-		TinhDame(15,"ShitFace");
+		TakeDamage(15,"ShitFace");
 	}
 	public void Dead(){
 		dead = true;
 		myAnim.Play ("Dead");
 	}
 	public void OneHit(){
-		TinhDame(10,"Hit");
+		TakeDamage(10,"Hit");
 	}
 	public void DeleteObj(){
 		Destroy (gameObject);
@@ -85,7 +85,7 @@ public class Human2 : CommonProperties, CommonAction {
 	public void endHit(){
 		hit = false;
 	}
-	void TinhDame(float dame, string anim){
+	void TakeDamage(float dame, string anim){
 		if (dead) {
 			return;
 		}

@@ -30,17 +30,17 @@ public class YellowDevil : CommonProperties,CommonAction {
 	public void Afraid(){
 	}
 	public void HitGagging(){
-		TinhDame (15,"blueface");
+		TakeDamage (15,"blueface");
 	}
 	public void HitFart(){
-		TinhDame (15,"ShitFace");
+		TakeDamage (15,"ShitFace");
 	}
 	public void Dead(){
 		dead = true;
 		myAnim.Play ("Dead");
 	}
 	public void OneHit(){
-		TinhDame (10,"Hit");
+		TakeDamage (10,"Hit");
 	}
 	/// <summary>
 	/// Attacking resets the wait timer, locks the boss with hit until endHit, and picks either move
@@ -76,7 +76,7 @@ public class YellowDevil : CommonProperties,CommonAction {
 	void SendDame(){
 		Collider2D j = Physics2D.OverlapCircle(checkHobo.position,0.5f,hoboLayer);
 		if (j != null) {
-			j.gameObject.GetComponent<HoboController>().recevedDame();
+			j.gameObject.GetComponent<HoboController>().ReceiveDamage();
 		}
 	}
 	void endHit(){
@@ -112,7 +112,7 @@ public class YellowDevil : CommonProperties,CommonAction {
 		begin = true;
 		myAnim.Play ("idle");
 	}
-	void TinhDame(float dame, string anim){
+	void TakeDamage(float dame, string anim){
 		// Hits that land before the boss appears are ignored.
 		if (dead || !begin) {
 			return;
