@@ -15,7 +15,7 @@ public class CallHoBo : MonoBehaviour {
 		get{ return _instance;}
 	}
 	public GameObject btnultimate, pnal, pnWin, gOevr;
-	int hu;
+	int checkWinCalls;
 	void Start(){
 		// Each new Start overwrites the instance, so the latest scene's object is the one used.
 		_instance = this;
@@ -69,9 +69,9 @@ public class CallHoBo : MonoBehaviour {
 		Application.Quit ();
 	}
 	public void checkWin(){
-		hu++;
+		checkWinCalls++;
 		// The win panel appears after the second checkWin call.
-		if (hu >= 2) {
+		if (checkWinCalls >= 2) {
 			pnWin.SetActive (true);
 		}
 	}

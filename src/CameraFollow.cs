@@ -67,9 +67,9 @@ public class CameraFollow : MonoBehaviour {
         }
 
         //  Change position of Camera
-        Vector3 go = new Vector3(x, y, -10);
+        Vector3 target = new Vector3(x, y, -10);
         // MoveTowards caps travel at 3 units per second, easing jumps when the bounds change.
-        myTranform.position = Vector3.MoveTowards(myTranform.position, go, 3f * Time.deltaTime);
+        myTranform.position = Vector3.MoveTowards(myTranform.position, target, 3f * Time.deltaTime);
     }
 
     //  check to change position of camera.
@@ -85,18 +85,18 @@ public class CameraFollow : MonoBehaviour {
         this.toX = t;
     }
 
-    int hu1, hu2;
+    int conMoveCalls, conMove2Calls;
     public void ConMove()
     {
-        hu1++;
+        conMoveCalls++;
         // Bounds widen only from the second call on; later calls reapply the same range.
-        if (hu1 >= 2) SetAgainPos(23, 41);
+        if (conMoveCalls >= 2) SetAgainPos(23, 41);
     }
 
     public void ConMove2()
     {
-        hu2++;
+        conMove2Calls++;
         // Needs a third call before shifting bounds to 39..57.
-        if (hu2 >= 3) SetAgainPos(39, 57);
+        if (conMove2Calls >= 3) SetAgainPos(39, 57);
     }
 }

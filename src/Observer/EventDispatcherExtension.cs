@@ -22,8 +22,8 @@ namespace Observer {
 			EventDispatcher.Instance.PostEvent(eventID, sender, null);
 		}
 
-		public static void hehe(this MonoBehaviour send, string s) {
-			Debug.Log(s);
+		public static void Log(this MonoBehaviour sender, string message) {
+			Debug.Log(message);
 		}
 	}
 }
