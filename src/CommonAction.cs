@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Actions every character implements; comments above members keep their own wording.
+/// Actions every character implements.
 /// </summary>
 public interface CommonAction
 {

@@ -50,8 +50,7 @@ public class Human3 : Human2 {
 	Vector3 newPos(){
 		float x = UnityEngine.Random.Range ((Camera.main.transform.position.x - 5.5f), (Camera.main.transform.position.x + 5.5f));
 		float y = UnityEngine.Random.Range ((Camera.main.transform.position.y - 3f), (Camera.main.transform.position.y));
-		Vector2 a = new Vector2 (x,y);
-		return a;
+		return new Vector2 (x,y);
 	}
 	void connn(){
 		CameraFollow.instance.ConMove2 ();

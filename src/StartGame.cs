@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections;
-using System.Diagnostics.CodeAnalysis;
 using UnityEngine.Advertisements;
 using SDK.Api;
 

@@ -9,7 +9,7 @@ namespace SDK.Android
 	class AdListener : AndroidJavaProxy
 	{
 		private SDK.Common.IAdListener listener;
-		internal AdListener (SDK.Common.IAdListener listener) : base("com.unity.game.OnAdsListener") {
+		internal AdListener (SDK.Common.IAdListener listener) : base(Utils.UnityAdsListenerClassName) {
 			this.listener = listener;
 		}
 		
